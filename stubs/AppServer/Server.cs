@@ -45,13 +45,12 @@ namespace AppServer
             this.password = password;
             listener = new TcpListener(IPAddress.Loopback, port);
             listener.Start();
+            Port = ((IPEndPoint)listener.LocalEndpoint).Port;
             new Thread(Accept) { IsBackground = true }.Start();
         }
 
-        public int Port
-        {
-            get { return ((IPEndPoint)listener.LocalEndpoint).Port; }
-        }
+        /// <summary>The port it took, kept after Stop so that a test can start it again there.</summary>
+        public int Port { get; private set; }
 
         /// <summary>Closes the listener and every open connection, as a dropped link would.</summary>
         public void Stop()

@@ -1,24 +1,128 @@
 namespace KNmRLiddBD.Tests
 {
-    using Sockets = System.Net.Sockets;
+    using System;
+    using Interop = System.Runtime.InteropServices;
+    using AppServer;
     using Xunit;
 
-    public class KNmRLiddTests
+    /// <summary>
+    /// Each test uses KNmRLidd as a COM client does, against the stand-in back end in this process.
+    /// </summary>
+    public class KNmRLiddTests : IDisposable
     {
+        private Server server = Server.Start(0, "ana", "secreto");
+        private readonly KNmRLidd kn = new KNmRLidd();
+        private object dataOut;
+        private string error;
+
+        private int Login(string password)
+        {
+            kn.Set_Appserver("localhost:" + server.Port, "KNmRLidd");
+            return kn.ProgramLogin(new object[] { "ana", password }, out dataOut, out error);
+        }
+
+        private void Restart(string password)
+        {
+            server.Stop();
+            server = Server.Start(server.Port, "ana", password);
+        }
+
+        public void Dispose()
+        {
+            kn.Dispose();
+            server.Stop();
+        }
+
+        [Fact]
+        public void LoginReturnsZeroForTheRightPairAndOneWithTheRefusal()
+        {
+            Assert.Equal(1, Login("otra"));
+            Assert.Equal("Usuario o clave no válidos", error);
+            Assert.Equal(0, Login("secreto"));
+            Assert.Equal(new object[] { "ana" }, (object[])dataOut);
+        }
+
         [Fact]
         public void LoginOnADroppedLinkReturnsZeroWithTheMessage()
         {
-            var listener = new Sockets.TcpListener(System.Net.IPAddress.Loopback, 0);
-            listener.Start();
-            int port = ((System.Net.IPEndPoint)listener.LocalEndpoint).Port;
-            listener.Stop();
+            server.Stop();
+            Assert.Equal(0, Login("secreto"));
+            Assert.Contains("net.tcp://localhost:" + server.Port, error);
+        }
 
-            var kn = new KNmRLidd();
-            kn.Set_Appserver("localhost:" + port, "KNmRLidd");
-            object dataOut;
-            string error;
-            Assert.Equal(0, kn.ProgramLogin(new object[] { "u", "p" }, out dataOut, out error));
-            Assert.Contains("net.tcp://localhost:" + port, error);
+        [Fact]
+        public void BuscarFechaServidorGivesTheServersDate()
+        {
+            Login("secreto");
+            Assert.InRange(kn.BuscarFechaServidor(), DateTime.Now.AddMinutes(-1), DateTime.Now.AddMinutes(1));
+        }
+
+        [Fact]
+        public void CallsWithItemsSendThemAndGetThemBackWithTheirCount()
+        {
+            Login("secreto");
+            object[] items = { "SELECT 1", 2 };
+            Assert.Equal(2, kn.EjecutarSQL(items, out dataOut, out error));
+            Assert.Equal(items, (object[])dataOut);
+            Assert.Equal(2, kn.Procesar(items, out dataOut, out error));
+            Assert.Equal(items, (object[])dataOut);
+            Assert.Equal(2, kn.Progreso(items, out dataOut, out error));
+            Assert.Equal(items, (object[])dataOut);
+            Assert.Equal(2, kn.Generic(items, out dataOut));
+            Assert.Equal(items, (object[])dataOut);
+            Assert.Equal(2, kn.GenerarRMT(items));
+            Assert.Equal(1, kn.Generic(DBNull.Value, out dataOut));
+            Assert.Equal(new object[] { "" }, (object[])dataOut);
+        }
+
+        [Fact]
+        public void ProgramCallsComplete()
+        {
+            Login("secreto");
+            kn.AsignaEmpresa(new object[] { "01" });
+            kn.ActualizarSalidas("NM001");
+            kn.BuscarPathProgramaArreglo(new object[] { "NM001", "NM002" }, "p", "A", "ana", out dataOut);
+            Assert.Equal(new object[] { "NM001", "NM002", "p", "A", "ana" }, (object[])dataOut);
+        }
+
+        [Fact]
+        public void AppServerCallsReachTheBackEnd()
+        {
+            Login("secreto");
+            object owner = null, parameters = DBNull.Value;
+            int count;
+            Assert.Equal(DBNull.Value, kn.AS_ApplyUpdates("clientes", new byte[] { 1, 2 }, -1, out count, ref owner));
+            Assert.Equal(new byte[] { 1, 2 }, (byte[])kn.AS_GetRecords("clientes", 5, out count, 0, null, ref parameters, ref owner));
+            Assert.Equal("", parameters);
+            Assert.Equal("clientes", kn.AS_GetProviderNames());
+            Assert.Equal(1, kn.AS_DataRequest("clientes", DBNull.Value));
+            Assert.Equal("clientes", kn.AS_GetParams("clientes", ref owner));
+            Assert.Equal(7, kn.AS_RowRequest("clientes", 7, 0, ref owner));
+            kn.AS_Execute("clientes", "DELETE", ref parameters, ref owner);
+            Assert.Equal("DELETE", parameters);
+        }
+
+        [Fact]
+        public void FaultsAndDroppedLinksBecomeComExceptionsOrALoginAndRetry()
+        {
+            kn.Set_Appserver("localhost:" + server.Port, "KNmRLidd");
+            Assert.Contains("Sesión no iniciada", Assert.Throws<Interop.COMException>(() => kn.GenerarRMT(new object[0])).Message);
+
+            Login("secreto");
+            Restart("secreto");
+            Assert.Contains("El tiempo de inactividad", Assert.Throws<Interop.COMException>(() => kn.BuscarFechaServidor()).Message);
+            Assert.Equal(1, kn.EjecutarSQL(new object[] { "SELECT 1" }, out dataOut, out error));
+
+            Restart("nueva");
+            Assert.Equal("Usuario o clave no válidos", Assert.Throws<Interop.COMException>(() => kn.EjecutarSQL(new object[] { "SELECT 1" }, out dataOut, out error)).Message);
+        }
+
+        [Fact]
+        public void DisposeClosesTheChannel()
+        {
+            Login("secreto");
+            kn.Dispose();
+            Assert.Throws<Interop.COMException>(() => kn.BuscarFechaServidor());
         }
     }
 }
