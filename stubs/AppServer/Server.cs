@@ -28,18 +28,13 @@ namespace AppServer
 
         public static void Main(string[] args)
         {
-            Server server = Start(int.Parse(args[0]), args[1], args[2]);
+            Server server = new Server(int.Parse(args[0]), args[1], args[2]);
             Console.WriteLine("Listening on 127.0.0.1:" + server.Port);
             Thread.Sleep(Timeout.Infinite);
         }
 
         /// <summary>Listens on 127.0.0.1:port (0: a free one) for the given user and password.</summary>
-        public static Server Start(int port, string user, string password)
-        {
-            return new Server(port, user, password);
-        }
-
-        private Server(int port, string user, string password)
+        public Server(int port, string user, string password)
         {
             this.user = user;
             this.password = password;

@@ -10,7 +10,7 @@ namespace KNmRLiddBD.Tests
     /// </summary>
     public class KNmRLiddTests : IDisposable
     {
-        private Server server = Server.Start(0, "ana", "secreto");
+        private Server server = new Server(0, "ana", "secreto");
         private readonly KNmRLidd kn = new KNmRLidd();
         private object dataOut;
         private string error;
@@ -24,7 +24,7 @@ namespace KNmRLiddBD.Tests
         private void Restart(string password)
         {
             server.Stop();
-            server = Server.Start(server.Port, "ana", password);
+            server = new Server(server.Port, "ana", password);
         }
 
         public void Dispose()
