@@ -17,7 +17,7 @@ namespace KNmRLiddBD
         /// </summary>
         void Set_Appserver(string valueA, string valueB);
         /// <summary>
-        /// The input is kept for automatic re-login; a dropped link returns 0 with the message
+        /// The input is kept for automatic re-login; a dropped link returns 1 with the message
         /// instead of throwing.
         /// </summary>
         int ProgramLogin(object p_data_in, out object p_data_out, out string p_txtError);

@@ -156,16 +156,7 @@ namespace KNmRLiddBD
             }
             catch (TimeoutException Ex)
             {
-                InicializaServer();
-                Resp = com.AS_ApplyUpdates(ProviderName, Delta, MaxErrors, out ErrorCount, ref OwnerData);
-                if (Resp == null)
-                {
-                    return (object)DBNull.Value;
-                }
-                else
-                {
-                    return Resp;
-                }
+                throw new Interop.COMException(Ex.GetType().FullName + Message);
             }
             catch (Exception Ex)
             {
@@ -382,13 +373,13 @@ namespace KNmRLiddBD
             {
                 p_data_out = (object)0;
                 p_txtError = Ex.Message;
-                return 0;
+                return 1;
             }
             catch (TimeoutException Ex)
             {
                 p_data_out = (object)0;
                 p_txtError = Ex.Message;
-                return 0;
+                return 1;
             }
             catch (Exception Ex)
             {
@@ -596,14 +587,7 @@ namespace KNmRLiddBD
             }
             catch (TimeoutException Ex)
             {
-                InicializaServer();
-                object[] parametros;
-                object[] ps_out;
-                parametros = (object[])pDataIN;
-
-                int resultado = com.EjecutarSQL(parametros, out ps_out, out pStError);
-                pDataOUT = ps_out;
-                return resultado;
+                throw new Interop.COMException(Ex.GetType().FullName + "  " + Message);
             }
             catch (Exception Ex)
             {
@@ -631,13 +615,13 @@ namespace KNmRLiddBD
             {
                 pDataOut = (object)0;
                 pStError = Ex.Message;
-                return 0;
+                return 1;
             }
             catch (TimeoutException Ex)
             {
                 pDataOut = (object)0;
                 pStError = Ex.Message;
-                return 0;
+                return 1;
             }
             catch (Exception Ex)
             {

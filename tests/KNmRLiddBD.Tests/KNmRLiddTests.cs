@@ -1,7 +1,10 @@
 namespace KNmRLiddBD.Tests
 {
     using System;
+    using System.Reflection;
+    using System.Threading;
     using Interop = System.Runtime.InteropServices;
+    using ServiceModel = System.ServiceModel;
     using AppServer;
     using Xunit;
 
@@ -27,6 +30,18 @@ namespace KNmRLiddBD.Tests
             server = new Server(server.Port, "ana", password);
         }
 
+        /// <summary>
+        /// Shortens the timeout of the open channel and holds the stand-in's next call past it: the
+        /// stand-in prints each call before it serves it.
+        /// </summary>
+        private void Stall()
+        {
+            ((ServiceModel.IContextChannel)typeof(KNmRLidd).GetField("com", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(kn)).OperationTimeout = TimeSpan.FromSeconds(0.5);
+            ManualResetEventSlim held = new ManualResetEventSlim();
+            new Thread(() => { lock (Console.Out) { held.Set(); Thread.Sleep(1500); } }).Start();
+            held.Wait();
+        }
+
         public void Dispose()
         {
             kn.Dispose();
@@ -43,10 +58,13 @@ namespace KNmRLiddBD.Tests
         }
 
         [Fact]
-        public void LoginOnADroppedLinkReturnsZeroWithTheMessage()
+        public void ALinkThatStaysDownFailsLoginProcesarAndTheRetry()
         {
+            Login("secreto");
             server.Stop();
-            Assert.Equal(0, Login("secreto"));
+            Assert.Equal(1, kn.Procesar(new object[] { "NM001" }, out dataOut, out error));
+            Assert.Contains("net.tcp://localhost:" + server.Port, Assert.Throws<Interop.COMException>(() => kn.EjecutarSQL(new object[] { "SELECT 1" }, out dataOut, out error)).Message);
+            Assert.Equal(1, Login("secreto"));
             Assert.Contains("net.tcp://localhost:" + server.Port, error);
         }
 
@@ -115,6 +133,19 @@ namespace KNmRLiddBD.Tests
 
             Restart("nueva");
             Assert.Equal("Usuario o clave no válidos", Assert.Throws<Interop.COMException>(() => kn.EjecutarSQL(new object[] { "SELECT 1" }, out dataOut, out error)).Message);
+        }
+
+        [Fact]
+        public void TimedOutUpdatesAndStatementsAreNotSentAgain()
+        {
+            Login("secreto");
+            object owner = null;
+            int count;
+            Stall();
+            Assert.Contains("El tiempo de inactividad", Assert.Throws<Interop.COMException>(() => kn.AS_ApplyUpdates("clientes", new byte[] { 1 }, -1, out count, ref owner)).Message);
+            Login("secreto");
+            Stall();
+            Assert.Contains("El tiempo de inactividad", Assert.Throws<Interop.COMException>(() => kn.EjecutarSQL(new object[] { "SELECT 1" }, out dataOut, out error)).Message);
         }
 
         [Fact]
