@@ -116,6 +116,8 @@ namespace KNmRLiddBD
 
             KactusDiscovery.ServiceWrapper<KNmRLiddBD.ServiceReference.IKNmRLiddWCF> proxy =
       new KactusDiscovery.ServiceWrapper<KNmRLiddBD.ServiceReference.IKNmRLiddWCF>(valueA, valueB);
+            if (com != null)
+                ((ServiceModel.IClientChannel)this.com).Abort();
             com = proxy.Channel;
         }
 
@@ -223,7 +225,7 @@ namespace KNmRLiddBD
             object[] oP;
             if (!(Data is DBNull))
             {
-                oP = (object[])Data;
+                oP = (Data is object[] || Data == null) ? (object[])Data : new object[] { Data };
             }
             else
             {
