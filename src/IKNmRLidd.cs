@@ -15,7 +15,7 @@ namespace KNmRLiddBD
         /// <summary>
         /// Call this before any other member; reconnects reuse these two values.
         /// </summary>
-        void Set_Appserver(string valueA, string valueB);
+        void Set_Appserver(string appServer, string serviceName);
         /// <summary>
         /// The input is kept for automatic re-login; a dropped link returns 1 with the message
         /// instead of throwing.

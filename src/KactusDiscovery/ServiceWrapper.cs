@@ -3,17 +3,17 @@ namespace KactusDiscovery
     using ServiceModel = System.ServiceModel;
 
     /// <summary>
-    /// Opens the channel to the service valueB on the app server valueA (host:port) over net.tcp.
+    /// Opens the channel to the service serviceName on appServer (host:port) over net.tcp.
     /// </summary>
     public class ServiceWrapper<T>
     {
         private ServiceModel.ChannelFactory<T> factory;
 
-        public ServiceWrapper(string valueA, string valueB)
+        public ServiceWrapper(string appServer, string serviceName)
         {
             factory = new ServiceModel.ChannelFactory<T>(
                 new ServiceModel.NetTcpBinding(ServiceModel.SecurityMode.None),
-                new ServiceModel.EndpointAddress("net.tcp://" + valueA + "/" + valueB));
+                new ServiceModel.EndpointAddress("net.tcp://" + appServer + "/" + serviceName));
             factory.Open();
         }
 

@@ -97,7 +97,7 @@ namespace KNmRLiddBD
         }
         private void InicializaServer()
         {
-            Set_Appserver(g_valueA, g_valueB);
+            Set_Appserver(g_appServer, g_serviceName);
             Int32 c;
             c = this.ProgramLogin(g_data_in, out g_data_out, out g_Txterror);
             if (c == 1)
@@ -108,14 +108,14 @@ namespace KNmRLiddBD
 
         object g_data_in, g_data_out;
         string g_Txterror;
-        string g_valueA = null;
-        string g_valueB = null;
-        public void Set_Appserver(string valueA, string valueB) {
-            g_valueA = valueA;
-            g_valueB = valueB;
+        string g_appServer = null;
+        string g_serviceName = null;
+        public void Set_Appserver(string appServer, string serviceName) {
+            g_appServer = appServer;
+            g_serviceName = serviceName;
 
             KactusDiscovery.ServiceWrapper<KNmRLiddBD.ServiceReference.IKNmRLiddWCF> proxy =
-      new KactusDiscovery.ServiceWrapper<KNmRLiddBD.ServiceReference.IKNmRLiddWCF>(valueA, valueB);
+      new KactusDiscovery.ServiceWrapper<KNmRLiddBD.ServiceReference.IKNmRLiddWCF>(appServer, serviceName);
             if (com != null)
                 ((ServiceModel.IClientChannel)this.com).Abort();
             com = proxy.Channel;
