@@ -76,9 +76,7 @@ namespace KNmRLiddBD
 {
     using System;
     using ServiceModel = System.ServiceModel;
-    using Runtime = System.Runtime;
     using Interop = System.Runtime.InteropServices;
-    using Collections = System.Collections;
     using KNmRLiddBD.ServiceReference;
 
     [Interop.ProgId("KNmRLiddBD.KNmRLidd")]
@@ -132,7 +130,7 @@ namespace KNmRLiddBD
                 Resp = com.AS_ApplyUpdates(ProviderName, Delta, MaxErrors, out ErrorCount, ref OwnerData);
                 if (Resp == null)
                 {
-                    return (object)DBNull.Value;
+                    return DBNull.Value;
                 }
                 else
                 {
@@ -149,7 +147,7 @@ namespace KNmRLiddBD
                 Resp = com.AS_ApplyUpdates(ProviderName, Delta, MaxErrors, out ErrorCount, ref OwnerData);
                 if (Resp == null)
                 {
-                    return (object)DBNull.Value;
+                    return DBNull.Value;
                 }
                 else
                 {
@@ -373,13 +371,13 @@ namespace KNmRLiddBD
             }
             catch (ServiceModel.CommunicationException Ex)
             {
-                p_data_out = (object)0;
+                p_data_out = 0;
                 p_txtError = Ex.Message;
                 return 1;
             }
             catch (TimeoutException Ex)
             {
-                p_data_out = (object)0;
+                p_data_out = 0;
                 p_txtError = Ex.Message;
                 return 1;
             }
@@ -615,13 +613,13 @@ namespace KNmRLiddBD
             }
             catch (ServiceModel.CommunicationException Ex)
             {
-                pDataOut = (object)0;
+                pDataOut = 0;
                 pStError = Ex.Message;
                 return 1;
             }
             catch (TimeoutException Ex)
             {
-                pDataOut = (object)0;
+                pDataOut = 0;
                 pStError = Ex.Message;
                 return 1;
             }
