@@ -141,7 +141,7 @@ namespace KNmRLiddBD
             {
                 throw new Interop.COMException(Ex.Message);
             }
-            catch (ServiceModel.CommunicationException Ex)
+            catch (ServiceModel.CommunicationException)
             {
                 InicializaServer();
                 Resp = com.AS_ApplyUpdates(ProviderName, Delta, MaxErrors, out ErrorCount, ref OwnerData);
@@ -197,14 +197,14 @@ namespace KNmRLiddBD
             {
                 throw new Interop.COMException(Ex.Message);
             }
-            catch (ServiceModel.CommunicationException Ex)
+            catch (ServiceModel.CommunicationException)
             {
                 InicializaServer();
                 Resp = com.AS_GetRecords(ProviderName, Count, out RecsOut, Options, CommandText, ref oP, ref OwnerData);
                 Params = "";
                 return Resp;
             }
-            catch (TimeoutException Ex)
+            catch (TimeoutException)
             {
                 InicializaServer();
                 Resp = com.AS_GetRecords(ProviderName, Count, out RecsOut, Options, CommandText, ref oP, ref OwnerData);
@@ -238,7 +238,7 @@ namespace KNmRLiddBD
             {
                 throw new Interop.COMException(Ex.Message);
             }
-            catch (ServiceModel.CommunicationException Ex)
+            catch (ServiceModel.CommunicationException)
             {
                 InicializaServer();
                 return com.AS_DataRequest(ProviderName, oP);
@@ -263,7 +263,7 @@ namespace KNmRLiddBD
             {
                 throw new Interop.COMException(Ex.Message);
             }
-            catch (ServiceModel.CommunicationException Ex)
+            catch (ServiceModel.CommunicationException)
             {
                 InicializaServer();
                 return com.AS_GetProviderNames();
@@ -288,7 +288,7 @@ namespace KNmRLiddBD
             {
                 throw new Interop.COMException(Ex.Message);
             }
-            catch (ServiceModel.CommunicationException Ex)
+            catch (ServiceModel.CommunicationException)
             {
                 InicializaServer();
                 return com.AS_GetParams(ProviderName, ref OwnerData);
@@ -313,7 +313,7 @@ namespace KNmRLiddBD
             {
                 throw new Interop.COMException(Ex.Message);
             }
-            catch (ServiceModel.CommunicationException Ex)
+            catch (ServiceModel.CommunicationException)
             {
                 InicializaServer();
                 return com.AS_RowRequest(ProviderName, Row, RequestType, ref OwnerData);
@@ -574,7 +574,7 @@ namespace KNmRLiddBD
             {
                 throw new Interop.COMException(Ex.Message);
             }
-            catch (ServiceModel.CommunicationException Ex)
+            catch (ServiceModel.CommunicationException)
             {
                 InicializaServer();
                 object[] parametros;
@@ -645,7 +645,7 @@ namespace KNmRLiddBD
             {
                 throw new Interop.COMException(Ex.Message);
             }
-            catch (ServiceModel.CommunicationException Ex)
+            catch (ServiceModel.CommunicationException)
             {
                 InicializaServer();
                 object[] parametros;
