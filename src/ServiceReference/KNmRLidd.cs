@@ -96,9 +96,7 @@ namespace KNmRLiddBD
         private void InicializaServer()
         {
             Set_Appserver(g_appServer, g_serviceName);
-            Int32 c;
-            c = this.ProgramLogin(g_data_in, out g_data_out, out g_Txterror);
-            if (c == 1)
+            if (this.ProgramLogin(g_data_in, out g_data_out, out g_Txterror) == 1)
             {
                 throw new Interop.COMException(g_Txterror);
             }
@@ -510,8 +508,7 @@ namespace KNmRLiddBD
                 object[] parametros;
                 parametros = (object[])pDataIN;
 
-                int resultado = com.GenerarRMT(parametros);
-                return resultado;
+                return com.GenerarRMT(parametros);
             }
             catch (ServiceModel.FaultException Ex)
             {
